@@ -1,0 +1,30 @@
+using UnityEngine;
+
+[System.Serializable]
+public class AdsManager : MonoBehaviour {
+	
+	public GameObject IntAds;
+	public GameObject IntAdsVideo;
+
+	public void Start () {
+	
+		// The tag check keeps one persistent copy across scene reloads; without it every load of
+		// this scene would add another ad object.
+		if(!GameObject.FindGameObjectWithTag("IntAds")) {
+			
+			GameObject InA = (GameObject)Instantiate(IntAds, transform.position, Quaternion.identity);
+			InA.name = IntAds.name;
+			
+			// Kept alive across scene loads so later scenes can find it by name.
+			DontDestroyOnLoad(InA);
+		}
+		//---------------------------------------------------------------------------------
+		if(!GameObject.FindGameObjectWithTag("IntAdsVideo")) {
+			
+			GameObject InA1 = (GameObject)Instantiate(IntAdsVideo, transform.position, Quaternion.identity);
+			InA1.name = IntAdsVideo.name;
+			
+			DontDestroyOnLoad(InA1);
+		}
+	}
+}
