@@ -1,0 +1,6 @@
+// Stand-in for the Unity engine (not the real one).
+namespace UnityEngine {
+
+	public class Collider : Component {
+	}
+}

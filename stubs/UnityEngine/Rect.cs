@@ -1,0 +1,18 @@
+// Stand-in for the Unity engine (not the real one): a screen rectangle.
+namespace UnityEngine {
+
+	public struct Rect {
+
+		public float x;
+		public float y;
+		public float width;
+		public float height;
+
+		public Rect(float x, float y, float width, float height) {
+			this.x = x;
+			this.y = y;
+			this.width = width;
+			this.height = height;
+		}
+	}
+}

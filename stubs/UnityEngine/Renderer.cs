@@ -1,0 +1,8 @@
+// Stand-in for the Unity engine (not the real one): nothing is drawn.
+namespace UnityEngine {
+
+	public class Renderer : Component {
+
+		public bool enabled = true;
+	}
+}
