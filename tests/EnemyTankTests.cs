@@ -54,7 +54,7 @@ public class EnemyTankTests : Frames {
 
 	[Fact]
 	public void WarningSoundAtMostOnceIn18SecondsAndNoneOnceDead() {
-		Meet(Vector3.zero);
+		Meet(new Vector3());
 		Run(17.9f);
 		Assert.Equal(1, Count("[sound] EnemyInRange"));
 		Run(0.2f);
@@ -63,7 +63,7 @@ public class EnemyTankTests : Frames {
 		Find<Health>("PlayerTank").ChangeHealth(-1);
 		Engine.Step(Frame);
 		int shots = Count("[sound] EnemyShot");
-		GameObject.Find("PlayerTank").transform.position = Vector3.zero;
+		GameObject.Find("PlayerTank").transform.position = new Vector3();
 		Run(1);
 		Assert.Equal(2, Count("[sound] EnemyInRange"));
 		Assert.Equal(shots, Count("[sound] EnemyShot"));
@@ -73,17 +73,17 @@ public class EnemyTankTests : Frames {
 	public void MovementByMoveType() {
 		Meet(new Vector3(0, 0, -1000));
 		Assert.True(Driven(1) > 1);
-		Meet(Vector3.zero);
+		Meet(new Vector3());
 		Assert.Equal(0, Driven(1));
 		Meet(new Vector3(30, 0, -100), 1);
 		Assert.True(Driven(1) > 1);
 		Assert.True(Enemy.transform.forward.x > 0.001f);
-		Meet(Vector3.zero, 1);
+		Meet(new Vector3(), 1);
 		Run(0.1f);
 		Assert.Equal(0, Driven(1));
-		Meet(Vector3.zero, 2);
+		Meet(new Vector3(), 2);
 		Assert.True(Driven(1) > 1);
-		Meet(Vector3.zero, 2, true);
+		Meet(new Vector3(), 2, true);
 		Assert.Equal(0, Driven(1));
 		Meet(new Vector3(0, 0, -1000), 0, true);
 		Assert.Equal(0, Driven(1));
@@ -91,7 +91,7 @@ public class EnemyTankTests : Frames {
 
 	[Fact]
 	public void ContactBacksOffThenTurnsThenDrivesOn() {
-		Meet(Vector3.zero, 2);
+		Meet(new Vector3(), 2);
 		GameObject other = new GameObject("Tree");
 		Enemy.OnCollisionEnter(new Collision(other));
 		Assert.False(Enemy.TranslateBack);
@@ -112,7 +112,7 @@ public class EnemyTankTests : Frames {
 
 	[Fact]
 	public void HeightAdjustedFrom6Point5Up() {
-		Meet(Vector3.zero);
+		Meet(new Vector3());
 		Enemy.transform.position = new Vector3(0, 7, 40);
 		Enemy.AdjustTankPos_y();
 		Assert.Equal(6, Enemy.transform.position.y);

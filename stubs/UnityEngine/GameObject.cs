@@ -22,7 +22,7 @@ namespace UnityEngine {
 
 		public Transform transform => (Transform)components[0];
 
-		public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+		internal bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
 		public Rigidbody rigidbody => GetComponent<Rigidbody>();
 

@@ -4,16 +4,11 @@ using System.Collections.Generic;
 namespace UnityEngine {
 
 	public enum KeyCode {
-		None = 0,
 		F = 102
 	}
 
 	public enum TouchPhase {
-		Began,
-		Moved,
-		Stationary,
-		Ended,
-		Canceled
+		Began
 	}
 
 	public struct Touch {

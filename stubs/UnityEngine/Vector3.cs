@@ -13,7 +13,6 @@ namespace UnityEngine {
 			this.z = z;
 		}
 
-		public static Vector3 zero => new Vector3(0, 0, 0);
 		public static Vector3 forward => new Vector3(0, 0, 1);
 		public static Vector3 back => new Vector3(0, 0, -1);
 		public static Vector3 up => new Vector3(0, 1, 0);
@@ -27,7 +26,5 @@ namespace UnityEngine {
 		public static Vector3 operator +(Vector3 a, Vector3 b) => System.Numerics.Vector3.Add(a, b);
 		public static Vector3 operator -(Vector3 a, Vector3 b) => System.Numerics.Vector3.Subtract(a, b);
 		public static Vector3 operator *(Vector3 a, float d) => System.Numerics.Vector3.Multiply(a, d);
-
-		public override string ToString() => "(" + x.ToString("0.00") + ", " + y.ToString("0.00") + ", " + z.ToString("0.00") + ")";
 	}
 }
