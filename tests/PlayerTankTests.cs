@@ -15,6 +15,12 @@ public class PlayerTankTests : Frames {
 		Engine.Step(Frame);
 	}
 
+	/// <summary>A touch that begins at (x, 50) in the next frame.</summary>
+	private static void Tap(float x) {
+		Engine.Touch(new Touch { phase = TouchPhase.Began, position = new Vector2(x, 50) });
+		Engine.Step(Frame);
+	}
+
 	private static GameObject Thing(string tag) {
 		GameObject thing = new GameObject(tag);
 		thing.tag = tag;
@@ -211,13 +217,11 @@ public class PlayerTankTests : Frames {
 		Assert.Equal(Find<Transform>("madfa3yExp").position, GameObject.Find("madfa3Eexp(Clone)").transform.position);
 		Engine.Press("z");
 		Engine.Step(Frame);
-		Engine.Touch(new Touch { phase = TouchPhase.Began, position = new Vector2(950, 50) });
-		Engine.Step(Frame);
+		Tap(950);
 		Assert.Equal(2, Count("[sound] MachineGun"));
 		Assert.Equal(Find<Transform>("rashash").position, GameObject.Find("Talqa(Clone)").transform.position);
 		Run(1.5f);
-		Engine.Touch(new Touch { phase = TouchPhase.Began, position = new Vector2(810, 50) });
-		Engine.Step(Frame);
+		Tap(810);
 		Assert.Equal(48, Rockets.curNum);
 		GameObject pickup = Thing("fiveRockets");
 		Rockets.OnTriggerEnter(pickup.GetComponent<SphereCollider>());
@@ -240,18 +244,15 @@ public class PlayerTankTests : Frames {
 		}
 		Assert.Equal(1, Count("[sound] Rocket"));
 		Run(0.7f);
-		Engine.Touch(new Touch { phase = TouchPhase.Began, position = new Vector2(810, 50) });
-		Engine.Step(Frame);
+		Tap(810);
 		Assert.Equal(2, Count("[sound] Rocket"));
 		Rockets.curNum = 0;
 		Run(2);
-		Engine.Touch(new Touch { phase = TouchPhase.Began, position = new Vector2(810, 50) });
-		Engine.Step(Frame);
+		Tap(810);
 		Assert.Equal(2, Count("[sound] Rocket"));
 		Rockets.OnTriggerEnter(Thing("threeRockets").GetComponent<SphereCollider>());
 		Engine.Step(Frame);
-		Engine.Touch(new Touch { phase = TouchPhase.Began, position = new Vector2(810, 50) });
-		Engine.Step(Frame);
+		Tap(810);
 		Assert.Equal(3, Count("[sound] Rocket"));
 		Assert.Equal(2, Rockets.curNum);
 	}

@@ -93,8 +93,7 @@ namespace UnityEngine {
 			due.Sort((a, b) => a.due.CompareTo(b.due));
 			foreach(Invocation call in due) {
 				invokes.Remove(call);
-				if(call.target)
-					Call(call.target, call.method, null);
+				Call(call.target, call.method);
 			}
 			Input.heldLastFrame.Clear();
 			Input.heldLastFrame.UnionWith(Input.held);
@@ -144,17 +143,20 @@ namespace UnityEngine {
 
 		/// <summary>A message is found by name, as Unity does; a class without it is skipped.</summary>
 		private static void Send(MonoBehaviour script, string message) {
-			if(!script)
-				return;
-			MethodInfo method = script.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, Type.EmptyTypes);
+			MethodInfo method = Method(script, message);
 			if(method != null)
-				Call(script, method, null);
+				Call(script, method);
+		}
+
+		/// <summary>The script's method of that name with no parameters, public or not; null when none.</summary>
+		internal static MethodInfo Method(MonoBehaviour script, string name) {
+			return script.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, Type.EmptyTypes);
 		}
 
 		/// <summary>A script that throws is logged, and the frame goes on with the next one.</summary>
-		private static void Call(MonoBehaviour script, MethodInfo method, object[] arguments) {
+		private static void Call(MonoBehaviour script, MethodInfo method) {
 			try {
-				method.Invoke(script, arguments);
+				method.Invoke(script, null);
 			}
 			catch(TargetInvocationException error) {
 				Exception cause = error.InnerException;

@@ -10,7 +10,7 @@ namespace UnityEngine {
 
 		/// <summary>Calls the named method after `time` seconds of Time.time.</summary>
 		public void Invoke(string methodName, float time) {
-			MethodInfo method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, System.Type.EmptyTypes);
+			MethodInfo method = Engine.Method(this, methodName);
 			if(method == null) {
 				Debug.Log("Trying to Invoke method: " + GetType().Name + "." + methodName + " couldn't be called.");
 				return;

@@ -1,5 +1,4 @@
 // Stand-in for the Unity engine (not the real one): the base of every engine object.
-using System.Collections.Generic;
 
 namespace UnityEngine {
 
@@ -16,7 +15,7 @@ namespace UnityEngine {
 
 		/// <summary>Copies the original's object into the scene and returns the copy of the same kind.</summary>
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) {
-			GameObject source = original as GameObject ?? ((Component)original).gameObject;
+			GameObject source = ObjectOf(original);
 			GameObject copy = new GameObject(source.name + "(Clone)");
 			copy.tag = source.tag;
 			copy.SetActive(source.activeSelf);
@@ -40,12 +39,16 @@ namespace UnityEngine {
 		/// <summary>Takes effect at the end of the frame.</summary>
 		public static void Destroy(Object obj) {
 			if(obj)
-				Engine.destroyed.Add(obj as GameObject ?? ((Component)obj).gameObject);
+				Engine.destroyed.Add(ObjectOf(obj));
 		}
 
 		public static void DontDestroyOnLoad(Object target) {
-			GameObject kept = target as GameObject ?? ((Component)target).gameObject;
-			kept.kept = true;
+			ObjectOf(target).kept = true;
+		}
+
+		/// <summary>The GameObject itself, or a component's object.</summary>
+		private static GameObject ObjectOf(Object obj) {
+			return obj as GameObject ?? ((Component)obj).gameObject;
 		}
 	}
 }
