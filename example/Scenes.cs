@@ -162,7 +162,9 @@ public static class Scenes {
 		ai.audioSource = enemy.AddComponent<AudioSource>();
 		ai.TankFireRange = 60;
 		ai.turret = Make("Turret", enemy.transform, true, position + new Vector3(0, 2, 0)).transform;
+		ai.turret.rotation = enemy.transform.rotation;
 		ai.firePosition = Make("FirePosition", ai.turret, true, position + new Vector3(0, 2, -4)).transform;
+		ai.firePosition.rotation = enemy.transform.rotation;
 		ai.missle = Shell("Missle");
 		ai.missle.tag = "TankBullet";
 		ai.missle.AddComponent<AudioSource>();
