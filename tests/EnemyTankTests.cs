@@ -30,8 +30,7 @@ public class EnemyTankTests : Frames {
 		GameObject missle = GameObject.Find("Missle(Clone)");
 		Assert.Equal((Enemy.firePosition.forward * 5000).z, missle.rigidbody.force.z, 1);
 		Assert.Equal((Enemy.firePosition.forward * 5000).x, missle.rigidbody.force.x, 1);
-		Vector3 toPlayer = Enemy.player.position - Enemy.transform.position, push = missle.rigidbody.force;
-		Assert.True(push.x * toPlayer.x + push.y * toPlayer.y + push.z * toPlayer.z > 0);
+		Assert.True(System.Numerics.Vector3.Dot(missle.rigidbody.force, Enemy.player.position - Enemy.transform.position) > 0);
 		Assert.True(Active("FireExp(Clone)"));
 		Assert.Equal(1, Count("[sound] EnemyShot on EnemyTank"));
 		Run(2.9f);
