@@ -43,11 +43,10 @@ public class moveTank : MonoBehaviour
     public AudioClip Distance_Aud;
     public AudioSource audioSource;
     /// <summary>
-    /// Static, so every enemy tank writes the same flag; the value read is that of whichever tank
-    /// ran Update last.
+    /// Whether this tank saw the player on its last Update.
     /// </summary>
     [NonSerialized]
-    public static bool seePlayer;
+    public bool seePlayer;
     private bool RepeatAud = true;
 
     public virtual void Start()
@@ -72,8 +71,8 @@ public class moveTank : MonoBehaviour
     public virtual void Update()
     {
         MoveTypeTimerFN();
-        // TranslateFN also moves the tank while it does not see the player and is out of range, so
-        // in that state moveType 0 tanks move twice per frame.
+        // TranslateFN drives a moveType 1 tank while it does not see the player and is out of range;
+        // moveType 0 and 2 tanks drive in the lines below.
         TranslateFN();
         TranslateBackFN();
         shootable();
@@ -173,7 +172,7 @@ public class moveTank : MonoBehaviour
 
     public virtual void TranslateFN()
     {
-        if (!TasadomDone && !seePlayer && !tankInRange && !StaticTank)
+        if (moveType == 1 && !TasadomDone && !seePlayer && !tankInRange && !StaticTank)
             transform.Translate(Vector3.forward * Time.deltaTime * speed);
     }
 

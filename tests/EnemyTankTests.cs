@@ -50,7 +50,7 @@ public class EnemyTankTests : Frames {
 		wall.AddComponent<SphereCollider>().radius = 5;
 		Run(1);
 		Assert.Equal(0, Count("[sound] EnemyShot"));
-		Assert.False(moveTank.seePlayer);
+		Assert.False(Enemy.seePlayer);
 	}
 
 	[Fact]
@@ -88,6 +88,13 @@ public class EnemyTankTests : Frames {
 		Assert.Equal(0, Driven(1));
 		Meet(new Vector3(0, 0, -1000), 0, true);
 		Assert.Equal(0, Driven(1));
+		Meet(new Vector3(0, 0, -100), 1);
+		GameObject other = (GameObject)Object.Instantiate(Enemy.gameObject, new Vector3(100, 0, 40), Enemy.transform.rotation);
+		new GameObject("Wall").AddComponent<SphereCollider>().radius = 5;
+		GameObject.Find("Wall").transform.position = new Vector3(50, 0, -30);
+		Vector3 start = other.transform.position;
+		Assert.InRange(Driven(1), 1.5f, 2.5f);
+		Assert.True((other.transform.position - start).magnitude > 1);
 	}
 
 	[Fact]

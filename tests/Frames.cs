@@ -18,7 +18,7 @@ public abstract class Frames : IDisposable {
 	protected Frames() {
 		Console.SetOut(output);
 		Manager.ButtonPressed = Manager.CrouchBTN = false;
-		pause.GameIsPaused = MissionDone.MissionComplete = Health.MeIsDead = moveTank.seePlayer = false;
+		pause.GameIsPaused = MissionDone.MissionComplete = Health.MeIsDead = false;
 		TankShoot.Shoot_Is_Available = TankControlling.AllowControl = true;
 		TankShoot.bullets_count = Coins.CoinsCount = 0;
 	}
