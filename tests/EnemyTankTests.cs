@@ -15,6 +15,13 @@ public class EnemyTankTests : Frames {
 		Engine.Step(Frame);
 	}
 
+	/// <summary>A sphere that blocks the enemy's view where it stands between the two tanks.</summary>
+	private static void Wall(Vector3 at) {
+		GameObject wall = new GameObject("Wall");
+		wall.transform.position = at;
+		wall.AddComponent<SphereCollider>().radius = 5;
+	}
+
 	private static float Driven(float seconds) {
 		Vector3 start = Enemy.transform.position;
 		Run(seconds);
@@ -45,9 +52,7 @@ public class EnemyTankTests : Frames {
 		Run(1);
 		Assert.Equal(0, Count("[sound] EnemyShot"));
 		Scenes.Load("Training");
-		GameObject wall = new GameObject("Wall");
-		wall.transform.position = new Vector3(0, 0, 20);
-		wall.AddComponent<SphereCollider>().radius = 5;
+		Wall(new Vector3(0, 0, 20));
 		Run(1);
 		Assert.Equal(0, Count("[sound] EnemyShot"));
 		Assert.False(Enemy.seePlayer);
@@ -90,8 +95,7 @@ public class EnemyTankTests : Frames {
 		Assert.Equal(0, Driven(1));
 		Meet(new Vector3(0, 0, -100), 1);
 		GameObject other = (GameObject)Object.Instantiate(Enemy.gameObject, new Vector3(100, 0, 40), Enemy.transform.rotation);
-		new GameObject("Wall").AddComponent<SphereCollider>().radius = 5;
-		GameObject.Find("Wall").transform.position = new Vector3(50, 0, -30);
+		Wall(new Vector3(50, 0, -30));
 		Vector3 start = other.transform.position;
 		Assert.InRange(Driven(1), 1.5f, 2.5f);
 		Assert.True((other.transform.position - start).magnitude > 1);
