@@ -53,12 +53,9 @@ public class moveTank : MonoBehaviour
     {
         // Lowering the center of mass to -11 on local Y keeps the rigidbody from tipping on slopes
         // and impacts.
-        float centerY = -11f;
         Vector3 centerOfMass = rigidbody.centerOfMass;
-        float assignedY;
-        centerOfMass.y = assignedY = centerY;
-        Vector3 assignedCenter;
-        rigidbody.centerOfMass = assignedCenter = centerOfMass;
+        centerOfMass.y = -11f;
+        rigidbody.centerOfMass = centerOfMass;
         // Throws if no object tagged "Me" exists when Start runs.
         player = GameObject.FindWithTag("Me").transform;
     }
@@ -77,21 +74,18 @@ public class moveTank : MonoBehaviour
         TranslateBackFN();
         shootable();
         var toPlayer = player.position - transform.position;
-        RaycastHit hitInfo;
-        hitInfo = new RaycastHit();
+        RaycastHit hitInfo = new RaycastHit();
         // The ray is unlimited in length; if it hits nothing, hitInfo.collider is null and the
         // next line throws.
         Physics.Raycast(transform.position, toPlayer, out hitInfo);
-        bool playerVisible;
-        playerVisible = hitInfo.collider.gameObject.tag == "Me";
-        if (!playerVisible)
+        seePlayer = hitInfo.collider.gameObject.tag == "Me";
+        if (!seePlayer)
         {
             // A ray blocked by a shell tagged "TankBullet" still counts as the player being
             // visible.
-            playerVisible = hitInfo.collider.gameObject.tag == "TankBullet";
+            seePlayer = hitInfo.collider.gameObject.tag == "TankBullet";
         }
 
-        seePlayer = playerVisible;
         if (seePlayer == false || tankInRange == false)
         {
             if (moveType == 0 && StaticTank == false)
@@ -99,7 +93,7 @@ public class moveTank : MonoBehaviour
         }
         else
         {
-            if (tankInRange && RepeatAud && tankInRange &&
+            if (tankInRange && RepeatAud &&
                 Health.MeIsDead == false && TankControlling.AllowControl == true)
             {
                 audioSource.PlayOneShot(Distance_Aud, 1f);
@@ -258,17 +252,12 @@ public class moveTank : MonoBehaviour
 
     public virtual void AdjustTankPos_y()
     {
-        int targetY;
-        Vector3 position;
         // Any height of 6.5 or more is set to exactly 6; lower heights are left unchanged.
         if (!(transform.position.y < 6.5f))
         {
-            targetY = 6;
-            position = transform.position;
-            float assignedY;
-            position.y = assignedY = targetY;
-            Vector3 assignedPosition;
-            transform.position = assignedPosition = position;
+            Vector3 position = transform.position;
+            position.y = 6;
+            transform.position = position;
         }
     }
 }
