@@ -103,9 +103,8 @@ public class TankShoot : MonoBehaviour
             this.animation.Play("MadfaAnim");
             Instantiate(Fire_exp, exp_position.transform.position,
                 Quaternion.identity);
-            var bullet =
-                ((GameObject)Instantiate(Bullet, fire_position.transform.position,
-                    Quaternion.identity));
+            var bullet = (GameObject)Instantiate(Bullet, fire_position.transform.position,
+                Quaternion.identity);
             // Uses the tank's world forward as a relative force on a shell spawned with identity
             // rotation, so the push is the tank's forward with scale sh_Force.
             bullet.rigidbody.AddRelativeForce(transform.forward * sh_Force);
@@ -136,9 +135,8 @@ public class TankShoot : MonoBehaviour
             Instantiate(Fire_exp, exp_position.transform.position,
                 Quaternion.identity);
             this.animation.Play("MadfaAnim");
-            var bullet =
-                ((GameObject)Instantiate(Bullet, fire_position.transform.position,
-                    Quaternion.identity));
+            var bullet = (GameObject)Instantiate(Bullet, fire_position.transform.position,
+                Quaternion.identity);
             bullet.rigidbody.AddRelativeForce(transform.forward * sh_Force);
             this.audio.PlayOneShot(Shoot_Sound);
             bullets_count--;

@@ -107,9 +107,7 @@ public class moveTank : MonoBehaviour
                 Time.deltaTime * 0.8f);
             if (reload && tankInRange && Health.MeIsDead == false)
             {
-                TankBullet =
-                    ((GameObject)
-                        Instantiate(missle, firePosition.position, firePosition.rotation));
+                TankBullet = (GameObject)Instantiate(missle, firePosition.position, firePosition.rotation);
                 Instantiate(FireExp, firePosition.transform.position,
                     Quaternion.identity);
                 audioSource.PlayOneShot(BulletSound, 0.3f);

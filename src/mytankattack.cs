@@ -87,7 +87,7 @@ public class mytankattack : MonoBehaviour
             {
                 var touch = Input.GetTouch(touchIndex);
                 if (touch.phase == TouchPhase.Began)
-                    if (shootTexture.HitTest((Vector3)Input.GetTouch(touchIndex).position) &&
+                    if (shootTexture.HitTest(touch.position) &&
                         !(Time.time < timestamp))
                     {
                         if (RuntimeServices.ToBool(EnableShoot))
@@ -98,7 +98,7 @@ public class mytankattack : MonoBehaviour
                     }
 
                 if (touch.phase == TouchPhase.Began)
-                    if (shootFireTexture.HitTest((Vector3)Input.GetTouch(touchIndex).position))
+                    if (shootFireTexture.HitTest(touch.position))
                         To5();
             }
     }
@@ -110,10 +110,8 @@ public class mytankattack : MonoBehaviour
         // shot.
         Instantiate(madfa3Eexp, transform.Find("madfa3yExp").transform.position,
             Quaternion.identity);
-        var shell =
-            ((Transform)
-                Instantiate(qazifaty, transform.Find("madfa3y").transform.position,
-                    Quaternion.identity));
+        var shell = (Transform)Instantiate(qazifaty, transform.Find("madfa3y").transform.position,
+            Quaternion.identity);
         shell.rigidbody.AddRelativeForce(transform.forward * qowwatDaf3);
         curNum--;
         // Sets when the next rocket may fire: now plus 1.5 seconds.
@@ -125,10 +123,8 @@ public class mytankattack : MonoBehaviour
         audio.PlayOneShot(TalqaSound);
         Instantiate(TalqaEexp, transform.Find("rashashExp").transform.position,
             Quaternion.identity);
-        var round =
-            ((Transform)
-                Instantiate(Talqa, transform.Find("rashash").transform.position,
-                    Quaternion.identity));
+        var round = (Transform)Instantiate(Talqa, transform.Find("rashash").transform.position,
+            Quaternion.identity);
         round.rigidbody.AddRelativeForce(transform.forward * qowwatDaf3rasas);
     }
 
