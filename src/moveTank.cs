@@ -216,7 +216,7 @@ public class moveTank : MonoBehaviour
 
     public virtual void MoveTypeTimerFN()
     {
-        MoveTypeTimer -= 1f * Time.deltaTime;
+        MoveTypeTimer -= Time.deltaTime;
         if (!(MoveTypeTimer > 0))
             MoveTypeTimer = 0;
     }
@@ -231,7 +231,7 @@ public class moveTank : MonoBehaviour
         if (TranslateBack)
         {
             transform.Translate(Vector3.back * Time.deltaTime * Backspeed);
-            TranslateBackTimer += 1 * Time.deltaTime;
+            TranslateBackTimer += Time.deltaTime;
             // If backwardTimer is not below RotateTimer the turning phase has no length, and the
             // sequence ends on the first frame past backwardTimer.
             if (!(TranslateBackTimer < backwardTimer))
