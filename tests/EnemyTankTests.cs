@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 19: the enemy tank sees, fires at and drives toward the player.</summary>
+/// <summary>The enemy tank sees, fires at and drives toward the player.</summary>
 public class EnemyTankTests : Frames {
 
 	private static moveTank Enemy => Find<moveTank>("EnemyTank");

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1-10: menus, scene navigation and saved progress.</summary>
+/// <summary>Menus, scene navigation and saved progress.</summary>
 public class MenuTests : Frames {
 
 	[Fact]

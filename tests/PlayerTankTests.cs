@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 11-18: the player's tank, its camera, coins, health and guns.</summary>
+/// <summary>The player's tank, its camera, coins, health and guns.</summary>
 public class PlayerTankTests : Frames {
 
 	private static Health Health => Find<Health>("PlayerTank");
