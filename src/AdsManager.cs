@@ -12,19 +12,19 @@ public class AdsManager : MonoBehaviour {
 		// this scene would add another ad object.
 		if(!GameObject.FindGameObjectWithTag("IntAds")) {
 			
-			GameObject InA = (GameObject)Instantiate(IntAds, transform.position, Quaternion.identity);
-			InA.name = IntAds.name;
+			GameObject IntAdsCopy = (GameObject)Instantiate(IntAds, transform.position, Quaternion.identity);
+			IntAdsCopy.name = IntAds.name;
 			
 			// Kept alive across scene loads so later scenes can find it by name.
-			DontDestroyOnLoad(InA);
+			DontDestroyOnLoad(IntAdsCopy);
 		}
 		//---------------------------------------------------------------------------------
 		if(!GameObject.FindGameObjectWithTag("IntAdsVideo")) {
 			
-			GameObject InA1 = (GameObject)Instantiate(IntAdsVideo, transform.position, Quaternion.identity);
-			InA1.name = IntAdsVideo.name;
+			GameObject IntAdsVideoCopy = (GameObject)Instantiate(IntAdsVideo, transform.position, Quaternion.identity);
+			IntAdsVideoCopy.name = IntAdsVideo.name;
 			
-			DontDestroyOnLoad(InA1);
+			DontDestroyOnLoad(IntAdsVideoCopy);
 		}
 	}
 }

@@ -13,10 +13,10 @@ public class AudioListenerManager : MonoBehaviour {
 			
 			// Only one listener is created and kept across loads, since Unity warns when a scene
 			// has more than one.
-			Transform Ali = (Transform)Instantiate(Audio_Listener, transform.position, Quaternion.identity);
-			Ali.name = Audio_Listener.name;
+			Transform ListenerCopy = (Transform)Instantiate(Audio_Listener, transform.position, Quaternion.identity);
+			ListenerCopy.name = Audio_Listener.name;
 			
-			DontDestroyOnLoad(Ali);
+			DontDestroyOnLoad(ListenerCopy);
 		}
 		//---------------------------------------------------------------------------------
 	
